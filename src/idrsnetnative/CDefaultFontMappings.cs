@@ -1,0 +1,6 @@
+namespace IDRSNET
+{
+    public class CDefaultFontMappings
+    {
+    }
+}

@@ -1,0 +1,26 @@
+using System;
+
+
+namespace IDRSNET
+{
+    unsafe public abstract partial class CDocumentOutputParameters : IDisposable
+    {
+        protected CDocumentOutputParameters()
+        {
+        }
+
+        /// <summary>
+        ///  This method calls the Dispose method which disposes the object and then removes it from the Finalisation queue. 
+        /// </summary>
+        public void Dispose()
+        {
+            Dispose( true );
+            GC.SuppressFinalize( this );
+        }
+
+        /// <summary>
+        ///  Native object. 
+        /// </summary>
+        internal IDRS.DOCUMENT_OUTPUT.CDocumentOutputParameters* m_pUnmanagedObject;
+    }
+}
