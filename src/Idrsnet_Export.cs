@@ -6,6 +6,15 @@ namespace IDRSNET
     {
         internal unsafe IDRS.DOCUMENT_OUTPUT.CDocumentOutputLite* m_pUnmanagedObject;
 
+        public CDocumentOutputLite(CIDRS argIdrs) : base(argIdrs)
+        {
+        }
+
+        protected virtual unsafe void Dispose(bool disposing)
+        {
+            IDRS.Native.Delete(ref m_pUnmanagedObject);
+        }
+
         public void Dispose()
         {
             Dispose(true);
@@ -39,6 +48,11 @@ namespace IDRSNET
     public partial class CEditableFontMappings : System.IDisposable
     {
         internal unsafe IDRS.DOCUMENT_OUTPUT.CEditableFontMappings* m_pUnmanagedObject;
+
+        protected virtual unsafe void Dispose(bool disposing)
+        {
+            IDRS.Native.Delete(ref m_pUnmanagedObject);
+        }
 
         public void Dispose()
         {
@@ -105,6 +119,16 @@ namespace IDRSNET
             }
         }
 
+        private void DeleteOutputParameters()
+        {
+            _DeleteOutputParameters();
+        }
+
+        private unsafe void _DeleteOutputParameters()
+        {
+            IDRS.Native.Delete(ref m_pUnmanagedObject);
+        }
+
         internal unsafe IDRS.DOCUMENT_OUTPUT.CIhqcParameters* m_pUnmanagedObject;
     }
 
@@ -161,6 +185,16 @@ namespace IDRSNET
                 }
             }
 
+        }
+
+        private void DeleteOutputParameters()
+        {
+            _DeleteOutputParameters();
+        }
+
+        private unsafe void _DeleteOutputParameters()
+        {
+            IDRS.Native.Delete(ref m_pUnmanagedObject);
         }
 
         internal unsafe IDRS.DOCUMENT_OUTPUT.CEncryptionParameters* m_pUnmanagedObject;

@@ -8,6 +8,11 @@ namespace IDRSNET
     {
         internal unsafe IDRS.CExport* m_pUnmanagedObject;
 
+        protected virtual unsafe void Dispose(bool disposing)
+        {
+            IDRS.Native.Delete(ref m_pUnmanagedObject);
+        }
+
         public void Dispose()
         {
             Dispose(true);

@@ -6,6 +6,11 @@ namespace IDRSNET
     {
         #region Implementation of IDisposable
 
+        protected virtual unsafe void Dispose(bool disposing)
+        {
+            IDRS.Native.Delete(ref m_pBinarize);
+        }
+
         public void Dispose()
         {
             Dispose(true);

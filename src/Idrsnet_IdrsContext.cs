@@ -8,6 +8,11 @@ namespace IDRSNET
 
         #region IDisposable Members
 
+        protected virtual unsafe void Dispose(bool disposing)
+        {
+            IDRS.CBaseContext.Delete(ref m_pUnmanagedObject);
+        }
+
         public void Dispose()
         {
             Dispose(true);
@@ -111,6 +116,39 @@ namespace IDRSNET
     ///
     public partial class CBarcodeContext : CBaseContext
     {
+        /// <summary>
+        /// Creates a context that looks for the given barcode types
+        /// </summary>
+        public unsafe CBarcodeContext(IEnumerable<eBarcodeType> argBcTypes)
+        {
+            m_pUnmanagedObject = (IDRS.CBaseContext*)IDRS.CBaseContext.New<IDRS.CBarcodeContext>(GetEnumCount(argBcTypes));
+            int iIndex = 0;
+            foreach (eBarcodeType btBcType in argBcTypes)
+            {
+                m_pUnmanagedObject->Values[iIndex++] = (int)ConvertToIdrsBarcodeType(btBcType);
+            }
+        }
+
+        private unsafe int GetGlobalProcessing()
+        {
+            return ((IDRS.CBarcodeContext*)m_pUnmanagedObject)->GlobalProcessing;
+        }
+
+        private unsafe void SetGlobalProcessing(int iGlobalProcessing)
+        {
+            ((IDRS.CBarcodeContext*)m_pUnmanagedObject)->GlobalProcessing = iGlobalProcessing;
+        }
+
+        private unsafe int GetDetectSlantedBarcodes()
+        {
+            return ((IDRS.CBarcodeContext*)m_pUnmanagedObject)->DetectSlantedBarcodes;
+        }
+
+        private unsafe void SetDetectSlantedBarcodes(int iDetectSlantedBarcodes)
+        {
+            ((IDRS.CBarcodeContext*)m_pUnmanagedObject)->DetectSlantedBarcodes = iDetectSlantedBarcodes;
+        }
+
         /// <summary>
         /// Processing of the whole image.
         /// </summary>

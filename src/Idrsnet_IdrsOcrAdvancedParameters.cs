@@ -7,10 +7,83 @@ namespace IDRSNET
     {
         #region Implementation of IDisposable
 
+        protected virtual unsafe void Dispose(bool disposing)
+        {
+            IDRS.Native.Delete(ref m_pOcrContxtAdvPar);
+        }
+
         public void Dispose()
         {
             Dispose(true);
             GC.SuppressFinalize(this);
+        }
+
+        #endregion
+        public unsafe COcrContextAdvancedParameters()
+        {
+            m_pOcrContxtAdvPar = IDRS.Native.New<IDRS.COcrContextAdvancedParameters>();
+        }
+
+        #region Native accessors
+
+        private unsafe int _GetSeparateCharacters(IDRS.COcrContextAdvancedParameters* pParameters)
+        {
+            return pParameters->SeparateCharacters;
+        }
+
+        private unsafe void _SetSeparateCharacters(int iValue)
+        {
+            m_pOcrContxtAdvPar->SeparateCharacters = iValue;
+        }
+
+        private unsafe int _GetCleanupRectangles(IDRS.COcrContextAdvancedParameters* pParameters)
+        {
+            return pParameters->CleanupRectangles;
+        }
+
+        private unsafe void _SetCleanupRectangles(int iValue)
+        {
+            m_pOcrContxtAdvPar->CleanupRectangles = iValue;
+        }
+
+        private unsafe int _GetReadAlternativeSolutions(IDRS.COcrContextAdvancedParameters* pParameters)
+        {
+            return pParameters->ReadAlternativeSolutions;
+        }
+
+        private unsafe void _SetReadAlternativeSolutions(int iValue)
+        {
+            m_pOcrContxtAdvPar->ReadAlternativeSolutions = iValue;
+        }
+
+        private unsafe int _GetKeepDotLeaders(IDRS.COcrContextAdvancedParameters* pParameters)
+        {
+            return pParameters->KeepDotLeaders;
+        }
+
+        private unsafe void _SetKeepDotLeaders(int iValue)
+        {
+            m_pOcrContxtAdvPar->KeepDotLeaders = iValue;
+        }
+
+        private unsafe uint _GetMinFinePitch(IDRS.COcrContextAdvancedParameters* pParameters)
+        {
+            return pParameters->MinFinePitch;
+        }
+
+        private unsafe void _SetMinFinePitch(uint uiValue)
+        {
+            m_pOcrContxtAdvPar->MinFinePitch = uiValue;
+        }
+
+        private unsafe IDRS.IDRS_SEGMENTATION_FILTER _GetSegmentationFilter(IDRS.COcrContextAdvancedParameters* pParameters)
+        {
+            return pParameters->SegmentationFilter;
+        }
+
+        private unsafe void _SetSegmentationFilter(IDRS.IDRS_SEGMENTATION_FILTER sfValue)
+        {
+            m_pOcrContxtAdvPar->SegmentationFilter = sfValue;
         }
 
         #endregion

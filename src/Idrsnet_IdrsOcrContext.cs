@@ -6,6 +6,56 @@ namespace IDRSNET
 {
     public partial class COcrContext : CBaseContext
     {
+        /// <summary>
+        /// Creates a context that recognizes the given languages
+        /// </summary>
+        public unsafe COcrContext(IEnumerable<Language> argLanguages)
+        {
+            m_pUnmanagedObject = (IDRS.CBaseContext*)IDRS.CBaseContext.New<IDRS.COcrContext>(GetListCount(argLanguages));
+            int iIndex = 0;
+            foreach (Language lLanguage in argLanguages)
+            {
+                m_pUnmanagedObject->Values[iIndex++] = (int)lLanguage;
+            }
+        }
+
+        #region Native accessors
+        private unsafe IDRS.CTextProperties.TEXT_DIRECTION _GetTextDirection()
+        {
+            return ((IDRS.COcrContext*)m_pUnmanagedObject)->TextDirection;
+        }
+
+        private unsafe void _SetTextDirection(IDRS.CTextProperties.TEXT_DIRECTION tdTextDirection)
+        {
+            ((IDRS.COcrContext*)m_pUnmanagedObject)->TextDirection = tdTextDirection;
+        }
+
+        private unsafe void _SetUserLexicon(char* pLexicon)
+        {
+            IDRS.CBaseContext.SetLexicon(m_pUnmanagedObject, pLexicon);
+        }
+
+        private unsafe void _UnsetUserLexicon()
+        {
+            IDRS.CBaseContext.SetLexicon(m_pUnmanagedObject, null);
+        }
+
+        private unsafe int _GetTextType()
+        {
+            return ((IDRS.COcrContext*)m_pUnmanagedObject)->TextType;
+        }
+
+        private unsafe int _GetTextSpacing()
+        {
+            return ((IDRS.COcrContext*)m_pUnmanagedObject)->TextSpacing;
+        }
+
+        private unsafe uint _GetCharactersPerInch()
+        {
+            return ((IDRS.COcrContext*)m_pUnmanagedObject)->CharactersPerInch;
+        }
+
+        #endregion
         #region Public API Functions
         private void SetPhaseInternal()
         {

@@ -4,6 +4,11 @@ namespace IDRSNET
 {
     public partial class CFastReader : System.IDisposable
     {
+        protected virtual unsafe void Dispose(bool disposing)
+        {
+            IDRS.Native.Delete(ref m_pUnmanagedObject);
+        }
+
         #region IDisposable
         ///<summary>
         ///Release unmanaged resources 

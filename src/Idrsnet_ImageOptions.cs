@@ -4,6 +4,21 @@ namespace IDRSNET
 {
     public partial class CImageOptionsJpeg : CImageOptions
     {
+        public unsafe CImageOptionsJpeg()
+        {
+            m_objImageOptions = (IDRS.CImageOptions*)IDRS.Native.New<IDRS.CImageOptionsJpeg>();
+        }
+
+        private unsafe byte GetQualityFactor()
+        {
+            return ((IDRS.CImageOptionsJpeg*)m_objImageOptions)->QualityFactor;
+        }
+
+        private unsafe void _SetQualityFactor(byte bQualityFactor)
+        {
+            ((IDRS.CImageOptionsJpeg*)m_objImageOptions)->QualityFactor = bQualityFactor;
+        }
+
         public byte QualityFactor
         {
             get
@@ -28,6 +43,21 @@ namespace IDRSNET
 
     public partial class CImageOptionsJpeg2000 : CImageOptions
     {
+        public unsafe CImageOptionsJpeg2000()
+        {
+            m_objImageOptions = (IDRS.CImageOptions*)IDRS.Native.New<IDRS.CImageOptionsJpeg2000>();
+        }
+
+        private unsafe uint GetTargetSize()
+        {
+            return ((IDRS.CImageOptionsJpeg2000*)m_objImageOptions)->TargetSize;
+        }
+
+        private unsafe void SetTargetSize(uint uiTargetSize)
+        {
+            ((IDRS.CImageOptionsJpeg2000*)m_objImageOptions)->TargetSize = uiTargetSize;
+        }
+
         public uint TargetSize
         {
             get
@@ -46,6 +76,21 @@ namespace IDRSNET
 
     public partial class CImageOptionsPng : CImageOptions
     {
+        public unsafe CImageOptionsPng()
+        {
+            m_objImageOptions = (IDRS.CImageOptions*)IDRS.Native.New<IDRS.CImageOptionsPng>();
+        }
+
+        private unsafe PngMode GetPngMode()
+        {
+            return (PngMode)((IDRS.CImageOptionsPng*)m_objImageOptions)->Mode;
+        }
+
+        private unsafe void SetPngMode(PngMode pmMode)
+        {
+            ((IDRS.CImageOptionsPng*)m_objImageOptions)->Mode = (int)pmMode;
+        }
+
         public enum PngMode
         {
             Standard = 0,
@@ -71,6 +116,31 @@ namespace IDRSNET
 
     public partial class CImageOptionsTiff : CImageOptions
     {
+        public unsafe CImageOptionsTiff()
+        {
+            m_objImageOptions = (IDRS.CImageOptions*)IDRS.Native.New<IDRS.CImageOptionsTiff>();
+        }
+
+        private unsafe TiffCompression GetCompression()
+        {
+            return (TiffCompression)((IDRS.CImageOptionsTiff*)m_objImageOptions)->Compression;
+        }
+
+        private unsafe void SetCompression(TiffCompression tcCompression)
+        {
+            ((IDRS.CImageOptionsTiff*)m_objImageOptions)->Compression = (int)tcCompression;
+        }
+
+        private unsafe int GetIsFileAppended()
+        {
+            return ((IDRS.CImageOptionsTiff*)m_objImageOptions)->IsFileAppended;
+        }
+
+        private unsafe void SetIsFileAppended(int iIsFileAppended)
+        {
+            ((IDRS.CImageOptionsTiff*)m_objImageOptions)->IsFileAppended = iIsFileAppended;
+        }
+
         public enum TiffCompression
         {
             CCITT4 = 0,
@@ -113,6 +183,21 @@ namespace IDRSNET
 
     public partial class CImageOptionsCustom : CImageOptions
     {
+        public unsafe CImageOptionsCustom()
+        {
+            m_objImageOptions = (IDRS.CImageOptions*)IDRS.Native.New<IDRS.CImageOptionsCustom>();
+        }
+
+        private unsafe uint GetCustomData()
+        {
+            return ((IDRS.CImageOptionsCustom*)m_objImageOptions)->CustomData;
+        }
+
+        private unsafe void SetCustomData(uint uiCustomData)
+        {
+            ((IDRS.CImageOptionsCustom*)m_objImageOptions)->CustomData = uiCustomData;
+        }
+
         public uint CustomData
         {
             get

@@ -10,7 +10,6 @@ using System.Runtime.InteropServices;
 using System.Runtime.Serialization;
 using System.Security;
 using System.Threading;
-using Microsoft.VisualC;
 using IDRS;
 
 namespace IDRSNET
@@ -18,6 +17,14 @@ namespace IDRSNET
     public partial class CIDRSLicense : IDisposable
     {
         private unsafe IDRS.CIDRSLicense* m_pLicense;
+        
+        public unsafe CIDRSLicense(eModule mModule, eLicenseType ltLicenseType, String strSoftwareKey)
+        {
+            m_pLicense = IDRS.Native.New<IDRS.CIDRSLicense>();
+            m_pLicense->Module = ConvertToIdrsModule(mModule);
+            m_pLicense->Type = ConvertToIdrsLicenseType(ltLicenseType);
+            ConversionUtils.ConvertStringToIdrsCstr(strSoftwareKey, m_pLicense->Skey, IDRS.CIDRSLicense.SoftwareKeySize);
+        }
         
         public unsafe eLicenseType LicenseType
         {
@@ -70,6 +77,11 @@ namespace IDRSNET
             return (IDRS_EXTENSION)eExtension;
         }
         
+        protected virtual unsafe void Dispose(bool t)
+        {
+            IDRS.Native.Delete(ref m_pLicense);
+        }
+        
         public void Dispose()
         {
             Dispose(true);
@@ -79,6 +91,22 @@ namespace IDRSNET
     public partial class CIDRSLicenseOcr : CIDRSLicense
     {
         private unsafe IDRS.CIDRSLicenseOcr* m_pLicenseOcr;
+        
+        public unsafe CIDRSLicenseOcr(eLicenseType ltLicenseType, String strSoftwareKey, String strResourcePath) : base(eModule.Ocr, ltLicenseType, strSoftwareKey)
+        {
+            m_pLicenseOcr = IDRS.Native.New<IDRS.CIDRSLicenseOcr>();
+            ConversionUtils.ConvertStringToIdrsCWstr(strResourcePath, m_pLicenseOcr->ResourcePath, ConversionUtils.MaxPath);
+        }
+        
+        private unsafe void DestroyManaged()
+        {
+            IDRS.Native.Delete(ref m_pLicenseOcr);
+        }
+        
+        private unsafe void DestroyUnmanaged()
+        {
+            IDRS.Native.Delete(ref m_pLicenseOcr);
+        }
         
         public unsafe string ResourcePath
         {
@@ -132,6 +160,11 @@ namespace IDRSNET
         {
         }
         
+        protected virtual unsafe void Dispose(bool t)
+        {
+            IDRS.Native.Delete(ref m_pUnmanagedObject);
+        }
+        
         public void Dispose()
         {
             Dispose(true);
@@ -153,6 +186,11 @@ namespace IDRSNET
     public partial class CImageOperationUtils : IDisposable
     {
         internal unsafe IDRS.CImageOperationUtils* m_pUnmanagedObject;
+        
+        protected virtual unsafe void Dispose(bool t)
+        {
+            IDRS.Native.Delete(ref m_pUnmanagedObject);
+        }
         
         public void Dispose()
         {
@@ -207,6 +245,15 @@ namespace IDRSNET
         private List<IntPtr> m_lImagePluginHelpers;
         private static readonly CImagePluginManager m_objImagePluginManager = new CImagePluginManager();
         
+        private void FreeAllImagePluginMemory()
+        {
+            foreach (IntPtr ipImagePluginHelper in m_lImagePluginHelpers)
+            {
+                Marshal.FreeHGlobal(ipImagePluginHelper);
+            }
+            m_lImagePluginHelpers.Clear();
+        }
+        
         private void DestroyManaged()
         {
             FreeAllImagePluginMemory();
@@ -257,6 +304,11 @@ namespace IDRSNET
             Scanner = 1,
         }
         
+        protected virtual unsafe void Dispose(bool t)
+        {
+            IDRS.Native.Delete(ref m_pUnmanagedObject);
+        }
+        
         public void Dispose()
         {
             Dispose(true);
@@ -266,6 +318,11 @@ namespace IDRSNET
     public partial class CInterpolation : IDisposable
     {
         internal unsafe IDRS.CInterpolation* m_pUnmanagedObject;
+        
+        protected virtual unsafe void Dispose(bool t)
+        {
+            IDRS.Native.Delete(ref m_pUnmanagedObject);
+        }
         
         public void Dispose()
         {
@@ -277,6 +334,11 @@ namespace IDRSNET
     {
         internal unsafe IDRS.CLineRemoval* m_pUnmanagedObject;
         
+        protected virtual unsafe void Dispose(bool t)
+        {
+            IDRS.Native.Delete(ref m_pUnmanagedObject);
+        }
+        
         public void Dispose()
         {
             Dispose(true);
@@ -286,6 +348,11 @@ namespace IDRSNET
     public partial class CMemoryPageSet : IPageSet, IDisposable
     {
         internal unsafe IDRS.CMemoryPageSet* m_pMemoryPageSet;
+        
+        protected virtual unsafe void Dispose(bool t)
+        {
+            IDRS.Native.Delete(ref m_pMemoryPageSet);
+        }
         
         public void Dispose()
         {
@@ -297,6 +364,11 @@ namespace IDRSNET
     {
         internal unsafe IDRS.CNegative* m_pUnmanagedObject;
         
+        protected virtual unsafe void Dispose(bool t)
+        {
+            IDRS.Native.Delete(ref m_pUnmanagedObject);
+        }
+        
         public void Dispose()
         {
             Dispose(true);
@@ -305,6 +377,11 @@ namespace IDRSNET
     }    
     public class CImageOptionsPdf : CImageOptions
     {
+        public unsafe CImageOptionsPdf()
+        {
+            m_objImageOptions = (IDRS.CImageOptions*)IDRS.Native.New<IDRS.CImageOptionsPdf>();
+        }
+        
         public unsafe bool AppendToExistingFile
         {
             [return: MarshalAs(UnmanagedType.U1)]
@@ -327,6 +404,35 @@ namespace IDRSNET
     {
         internal unsafe IDRS.CPageRecognition* m_pUnmanagedObject;
         
+        public unsafe CPageRecognition(CIDRS argIdrs) : base(argIdrs)
+        {
+            m_pUnmanagedObject = IDRS.Native.New<IDRS.CPageRecognition>();
+        }
+        
+        public unsafe uint AnalyzeLayout(CPage argPage, RecognitionEngines Engine, CProgress argProgress)
+        {
+            var uiZoneCount = IDRS.CPageRecognition.AnalyzeLayout(m_pUnmanagedObject, argPage.m_pUnmanagedPage, argProgress);
+            System.GC.KeepAlive(argPage);
+            System.GC.KeepAlive(this);
+            return uiZoneCount;
+        }
+        
+        public unsafe void RecognizeZones(CPage argPage, uint uiFirstZone, uint uiZoneCount, [MarshalAs(UnmanagedType.U1)] bool bReadTextFormat)
+        {
+            IDRS.CPageRecognition.RecognizeZones(m_pUnmanagedObject, argPage.m_pUnmanagedPage, uiFirstZone, uiZoneCount, null);
+            System.GC.KeepAlive(argPage);
+            System.GC.KeepAlive(this);
+        }
+        
+        public unsafe uint RecognizePage(CPage argPage, RecognitionEngines Engine, CProgress argProgress, [MarshalAs(UnmanagedType.U1)] bool bReadTextFormat)
+        {
+            AnalyzeLayout(argPage, Engine, argProgress);
+            var uiRecognized = IDRS.CPageRecognition.RecognizeZones(m_pUnmanagedObject, argPage.m_pUnmanagedPage, 0, 0, argProgress);
+            System.GC.KeepAlive(argPage);
+            System.GC.KeepAlive(this);
+            return uiRecognized;
+        }
+        
         public uint AnalyzeLayout(CPage argPage, RecognitionEngines Engine)
         {
             return AnalyzeLayout(argPage, Engine, null);
@@ -344,6 +450,11 @@ namespace IDRSNET
             return RecognizePage(argPage, Engine, null, bReadTextFormat);
         }
         
+        protected virtual unsafe void Dispose(bool t)
+        {
+            IDRS.Native.Delete(ref m_pUnmanagedObject);
+        }
+        
         public void Dispose()
         {
             Dispose(true);
@@ -353,6 +464,11 @@ namespace IDRSNET
     public partial class CBinarizeOptions : IDisposable
     {
         internal unsafe IDRS.CBinarizeOptions* m_pUnmanagedObject;
+        
+        protected virtual unsafe void Dispose(bool t)
+        {
+            IDRS.Native.Delete(ref m_pUnmanagedObject);
+        }
         
         public void Dispose()
         {
@@ -364,6 +480,11 @@ namespace IDRSNET
     {
         internal unsafe IDRS.CPageResults* m_pUnmanagedObject;
         
+        protected virtual unsafe void Dispose(bool t)
+        {
+            IDRS.Native.Delete(ref m_pUnmanagedObject);
+        }
+        
         public void Dispose()
         {
             Dispose(true);
@@ -373,6 +494,11 @@ namespace IDRSNET
     public partial class CPersistentPageSet : IPageSet, IDisposable
     {
         internal unsafe IDRS.CPersistentPageSet* m_pPersistentPageSet;
+        
+        protected virtual unsafe void Dispose(bool t)
+        {
+            IDRS.Native.Delete(ref m_pPersistentPageSet);
+        }
         
         public void Dispose()
         {
@@ -418,6 +544,11 @@ namespace IDRSNET
     {
         internal unsafe IDRS.CPerspective* m_pUnmanagedObject;
         
+        protected virtual unsafe void Dispose(bool t)
+        {
+            IDRS.Native.Delete(ref m_pUnmanagedObject);
+        }
+        
         public void Dispose()
         {
             Dispose(true);
@@ -431,6 +562,11 @@ namespace IDRSNET
         private static IDRS_LANGUAGE ConvertToIdrsLanguage(Language lLng)
         {
             return (IDRS_LANGUAGE)lLng;
+        }
+        
+        protected virtual unsafe void Dispose(bool t)
+        {
+            IDRS.Native.Delete(ref m_pLngUtils);
         }
         
         public void Dispose()
@@ -463,6 +599,15 @@ namespace IDRSNET
     {
         internal unsafe IDRS.CPunchHoleRemoval* m_pPunchHoleRemoval;
         
+        public CPunchHoleRemoval(CIDRS argIdrs) : base(argIdrs)
+        {
+        }
+        
+        protected virtual unsafe void Dispose(bool t)
+        {
+            IDRS.Native.Delete(ref m_pPunchHoleRemoval);
+        }
+        
         public void Dispose()
         {
             Dispose(true);
@@ -473,6 +618,11 @@ namespace IDRSNET
     {
         internal unsafe IDRS.CResize* m_pUnmanagedObject;
         
+        protected virtual unsafe void Dispose(bool t)
+        {
+            IDRS.Native.Delete(ref m_pUnmanagedObject);
+        }
+        
         public void Dispose()
         {
             Dispose(true);
@@ -482,6 +632,11 @@ namespace IDRSNET
     public partial class CRotate : IDisposable
     {
         internal unsafe IDRS.CRotate* m_pUnmanagedObject;
+        
+        protected virtual unsafe void Dispose(bool t)
+        {
+            IDRS.Native.Delete(ref m_pUnmanagedObject);
+        }
         
         public void Dispose()
         {
@@ -547,6 +702,11 @@ namespace IDRSNET
     {
         internal unsafe IDRS.CStopwatch* m_pStopwatch;
         
+        protected virtual unsafe void Dispose(bool t)
+        {
+            IDRS.Native.Delete(ref m_pStopwatch);
+        }
+        
         public void Dispose()
         {
             Dispose(true);
@@ -557,6 +717,11 @@ namespace IDRSNET
     public partial class CDitherRemoval : IDisposable
     {
         internal unsafe IDRS.CDitherRemoval* m_pDitherRemoval;
+        
+        protected virtual unsafe void Dispose(bool t)
+        {
+            IDRS.Native.Delete(ref m_pDitherRemoval);
+        }
         
         public void Dispose()
         {

@@ -5,6 +5,15 @@ namespace IDRSNET
 {
     unsafe public partial class CAdvancedBinarize : CObjIdrs, IDisposable
     {
+        public CAdvancedBinarize( CIDRS argIdrs ) : base( argIdrs )
+        {
+        }
+
+        protected virtual void Dispose( bool bDisposing )
+        {
+            IDRS.Native.Delete( ref m_pAdvancedBinarize );
+        }
+
         public void Dispose()
         {
             Dispose( true );

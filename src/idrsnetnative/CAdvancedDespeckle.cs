@@ -5,6 +5,15 @@ namespace IDRSNET
 {
     unsafe public partial class CAdvancedDespeckle : CObjIdrs, IDisposable
     {
+        public CAdvancedDespeckle( CIDRS argIdrs ) : base( argIdrs )
+        {
+        }
+
+        protected virtual void Dispose( bool bDisposing )
+        {
+            IDRS.Native.Delete( ref m_pAdvancedDespeckle );
+        }
+
         public void Dispose()
         {
             Dispose( true );

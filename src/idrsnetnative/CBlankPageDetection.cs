@@ -5,6 +5,11 @@ namespace IDRSNET
 {
     unsafe public partial class CBlankPageDetection : IDisposable
     {
+        protected virtual void Dispose( bool bDisposing )
+        {
+            IDRS.Native.Delete( ref m_pUnmanagedObject );
+        }
+
         public void Dispose()
         {
             Dispose( true );

@@ -5,6 +5,11 @@ namespace IDRSNET
 {
     unsafe public partial class CCertificationParameters : IDisposable
     {
+        protected virtual void Dispose( bool bDisposing )
+        {
+            IDRS.Native.Delete( ref m_pUnmanagedCertifParams );
+        }
+
         public void Dispose()
         {
             Dispose( true );

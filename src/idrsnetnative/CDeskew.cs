@@ -5,6 +5,11 @@ namespace IDRSNET
 {
     unsafe public partial class CDeskew : IDisposable
     {
+        protected virtual void Dispose( bool bDisposing )
+        {
+            IDRS.Native.Delete( ref m_pDeskew );
+        }
+
         public void Dispose()
         {
             Dispose( true );

@@ -5,6 +5,11 @@ namespace IDRSNET
 {
     unsafe public partial class CDespeckle : IDisposable
     {
+        protected virtual void Dispose( bool bDisposing )
+        {
+            IDRS.Native.Delete( ref m_pDespeckle );
+        }
+
         public void Dispose()
         {
             Dispose( true );

@@ -6,8 +6,25 @@ using System.Runtime.ExceptionServices;
 
 namespace IDRSNET
 {
+    /// <summary>
+    ///  Native helper that hands the font data provider callback to the engine. 
+    /// </summary>
+    internal struct CFontDataProviderCallbackHelper
+    {
+    }
+
     unsafe public partial class CDocumentOutput : CObjIdrs, IDisposable
     {
+        public CDocumentOutput( CIDRS argIdrs ) : base( argIdrs )
+        {
+        }
+
+        void Finalise()
+        {
+            IDRS.Native.Delete( ref m_pUnmanagedObject );
+            IDRS.Native.Delete( ref m_pFontDataProviderHelper );
+        }
+
         void FinaliseImpl()
         {
             Finalise();

@@ -6,6 +6,11 @@ namespace IDRSNET
 {
     unsafe public partial class CDocumentOutputPage : IDisposable
     {
+        protected virtual void Dispose( bool bDisposing )
+        {
+            IDRS.Native.Delete( ref m_pDocOutputPage );
+        }
+
         public void Dispose()
         {
             Dispose( true );

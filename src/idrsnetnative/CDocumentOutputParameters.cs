@@ -9,6 +9,11 @@ namespace IDRSNET
         {
         }
 
+        protected virtual void Dispose( bool bDisposing )
+        {
+            IDRS.Native.Delete( ref m_pUnmanagedObject );
+        }
+
         /// <summary>
         ///  This method calls the Dispose method which disposes the object and then removes it from the Finalisation queue. 
         /// </summary>

@@ -7,6 +7,29 @@ namespace IDRSNET
 {
     unsafe public partial class CIDRS : IDisposable
     {
+        /// <summary>
+        ///  Creates the native engine. 
+        /// </summary>
+        public CIDRS()
+        {
+            m_pCIDRS = IDRS.Native.New<IDRS.CIDRS>();
+        }
+
+        void Finalise()
+        {
+            if( m_pCIDRS != null )
+            {
+                IDRS.CIDRS.Release( m_pCIDRS );
+            }
+
+            Delete();
+        }
+
+        void Delete()
+        {
+            IDRS.Native.Delete( ref m_pCIDRS );
+        }
+
         [HandleProcessCorruptedStateExceptions]
         protected virtual void Dispose( [MarshalAs( UnmanagedType.U1 )] bool bDisposing )
         {

@@ -28,6 +28,17 @@ namespace IDRSNET
         }
 
         /// <summary>
+        ///  Copies a native rectangle. 
+        /// </summary>
+        internal unsafe CIDRSRect( IDRS.IDRS_RECT* pRect )
+        {
+            m_iTop = pRect->Top;
+            m_iLeft = pRect->Left;
+            m_iBottom = pRect->Bottom;
+            m_iRight = pRect->Right;
+        }
+
+        /// <summary>
         ///  Constructor. 
         /// </summary>
         public CIDRSRect()

@@ -17,6 +17,14 @@ namespace IDRSNET
         }
 
         /// <summary>
+        ///  Creates an empty image. 
+        /// </summary>
+        public CImage( CIDRS argIdrs ) : base( argIdrs )
+        {
+            m_pImage = IDRS.Native.New<IDRS.CImage>();
+        }
+
+        /// <summary>
         ///  Gets the width (in pixels) of the image.
         /// </summary>
         public uint Width
@@ -113,6 +121,33 @@ namespace IDRSNET
         public void Load( String strFileName )
         {
             Load( strFileName, 0 );
+            GC.KeepAlive( this );
+        }
+
+        /// <summary>
+        ///  Loads a page of an image file into a CImage. 
+        /// </summary>
+        public void Load( String strFileName, uint uiPageIndex )
+        {
+            using( Bitmap bmpImage = new Bitmap( strFileName ) )
+            {
+                if( uiPageIndex != 0 )
+                {
+                    bmpImage.SelectActiveFrame( FrameDimension.Page, (int)uiPageIndex );
+                }
+
+                uint uiWidth, uiHeight, uiVResolution, uiHResolution;
+                ColorMode cmColorMode;
+                Int32 iImageSize;
+
+                GetBitmapProperties( bmpImage, out uiWidth, out uiHeight, out cmColorMode, out uiVResolution, out uiHResolution, out iImageSize );
+
+                byte[] pbPixels = GetBitmapPixels( bmpImage, iImageSize );
+
+                IDRS.CImage.Create( m_pImage, (uint)cmColorMode, uiWidth, uiHeight, (uint)iImageSize / uiHeight, uiHResolution );
+                Marshal.Copy( pbPixels, 0, new IntPtr( m_pImage->Pixels ), iImageSize );
+            }
+
             GC.KeepAlive( this );
         }
 
@@ -245,6 +280,11 @@ namespace IDRSNET
         }
 
         #region IDisposable members and finalisation. 
+
+        protected virtual void Dispose( bool bDisposing )
+        {
+            IDRS.CImage.Delete( ref m_pImage );
+        }
 
         /// <summary>
         /// Disposes the object. Do not use the object afterwards. 

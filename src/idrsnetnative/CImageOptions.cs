@@ -21,6 +21,11 @@ namespace IDRSNET
             }
         }
 
+        protected virtual void Dispose( bool bDisposing )
+        {
+            IDRS.Native.Delete( ref m_objImageOptions );
+        }
+
         public void Dispose()
         {
             Dispose( true );

@@ -5,6 +5,11 @@ namespace IDRSNET
 {
     public class CImageOptionsBmp : CImageOptions
     {
+        unsafe public CImageOptionsBmp()
+        {
+            m_objImageOptions = (IDRS.CImageOptions*)IDRS.Native.New<IDRS.CImageOptionsBmp>();
+        }
+
         unsafe public BmpCompression Compression
         {
             get

@@ -20,6 +20,12 @@ namespace IDRSNET
             m_pUnmanagedDataCopy = null;
         }
 
+        void Finalise()
+        {
+            IDRS.Native.Delete( ref m_pImagePixels );
+            IDRS.Native.Delete( ref m_pUnmanagedDataCopy );
+        }
+
         void FinaliseImpl()
         {
             Finalise();

@@ -6,6 +6,11 @@ namespace IDRSNET
 {
     unsafe public partial class CImagePluginCapability : IDisposable
     {
+        public CImagePluginCapability()
+        {
+            m_pImagePluginCapability = IDRS.Native.New<IDRS.CImagePluginCapability>();
+        }
+
         public FileFormat Format
         {
             get
@@ -65,6 +70,11 @@ namespace IDRSNET
                 Module1.CImagePluginCapability_set_ImageOptions( m_pImagePluginCapability, value.m_objImageOptions );
                 GC.KeepAlive( this );
             }
+        }
+
+        protected virtual void Dispose( bool bDisposing )
+        {
+            IDRS.Native.Delete( ref m_pImagePluginCapability );
         }
 
         public void Dispose()

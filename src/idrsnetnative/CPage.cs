@@ -6,6 +6,28 @@ namespace IDRSNET
 {
     unsafe public partial class CPage : CObjIdrs, IDisposable
     {
+        /// <summary>
+        ///  Creates an empty page. 
+        /// </summary>
+        public CPage( CIDRS argIdrs ) : base( argIdrs )
+        {
+            m_pUnmanagedPage = IDRS.Native.New<IDRS.CPage>();
+        }
+
+        /// <summary>
+        ///  Loads a page of an image file as the source image of the page. 
+        /// </summary>
+        public void LoadSourceImage( String strFileName, [MarshalAs( UnmanagedType.U1 )] bool bClearZones, uint uiPageIndex )
+        {
+            using( CImage objImage = new CImage( Handle ) )
+            {
+                objImage.Load( strFileName, uiPageIndex );
+                IDRS.CPage.SetSourceImage( m_pUnmanagedPage, objImage.m_pImage, bClearZones );
+            }
+
+            GC.KeepAlive( this );
+        }
+
         public void LoadSourceImage( String strFileName, [MarshalAs( UnmanagedType.U1 )] bool bClearZones )
         {
             LoadSourceImage( strFileName, bClearZones, 0 );
@@ -37,6 +59,11 @@ namespace IDRSNET
             }
 
             return uiVersion;
+        }
+
+        protected virtual void Dispose( bool bDisposing )
+        {
+            IDRS.CPage.Delete( ref m_pUnmanagedPage );
         }
 
         /// <summary>

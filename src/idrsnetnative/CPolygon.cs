@@ -38,6 +38,11 @@ namespace IDRSNET
             }
         }
 
+        protected virtual void Dispose( bool bDisposing )
+        {
+            IDRS.Native.Delete( ref m_pPolygon );
+        }
+
         public void Dispose()
         {
             Dispose( true );

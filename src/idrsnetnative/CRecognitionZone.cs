@@ -5,6 +5,11 @@ namespace IDRSNET
 {
     unsafe public partial class CRecognitionZone : IDisposable
     { 
+        protected virtual void Dispose( bool bDisposing )
+        {
+            IDRS.Native.Delete( ref m_pUnmanagedRecognitionZone );
+        }
+
         public void Dispose()
         {
             Dispose( true );

@@ -6,6 +6,11 @@ namespace IDRSNET
 {
     unsafe public partial class CCustomAlgorithm : IDisposable
     {
+        protected virtual void Dispose( bool bDisposing )
+        {
+            IDRS.Native.Delete( ref m_pUnmanagedObject );
+        }
+
         /// <summary>
         ///  Disposes the object. Do not use the object afterwards. 
         /// </summary>
