@@ -73,18 +73,16 @@ namespace IDRS
         public void CopyPixel( uint uiX, uint uiY, CImage* pSource, uint uiSourceX, uint uiSourceY )
         {
             byte* pLine = Pixels + uiY * ByteWidth;
-            byte* pSourceLine = pSource->Pixels + uiSourceY * pSource->ByteWidth;
 
             if( ColorMode == 0 )
             {
                 int iMask = 0x80 >> (int)( uiX & 7 );
-                bool bBlack = ( pSourceLine[uiSourceX >> 3] & ( 0x80 >> (int)( uiSourceX & 7 ) ) ) != 0;
-                pLine[uiX >> 3] = (byte)( bBlack ? pLine[uiX >> 3] | iMask : pLine[uiX >> 3] & ~iMask );
+                pLine[uiX >> 3] = (byte)( pSource->GetGrey( uiSourceX, uiSourceY ) == 0 ? pLine[uiX >> 3] | iMask : pLine[uiX >> 3] & ~iMask );
             }
             else
             {
                 uint uiBytes = BitsPerPixel / 8;
-                NativeMemory.Copy( pSourceLine + uiSourceX * uiBytes, pLine + uiX * uiBytes, uiBytes );
+                NativeMemory.Copy( pSource->Pixels + uiSourceY * pSource->ByteWidth + uiSourceX * uiBytes, pLine + uiX * uiBytes, uiBytes );
             }
         }
     }
