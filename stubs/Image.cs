@@ -119,8 +119,7 @@ namespace IDRS
             uint uiOffsetY = bCropDarkBorders ? uiTop : 0;
             uint uiResultWidth = bCropDarkBorders ? uiWidth - uiLeft - uiRight : uiWidth;
             uint uiResultHeight = bCropDarkBorders ? uiHeight - uiTop - uiBottom : uiHeight;
-            uint uiByteWidth = bCropDarkBorders ? GetByteWidth( pSource->ColorMode, uiResultWidth ) : pSource->ByteWidth;
-            CImage.Create( &objResult, pSource->ColorMode, uiResultWidth, uiResultHeight, uiByteWidth, pSource->Resolution );
+            CImage.Create( &objResult, pSource->ColorMode, uiResultWidth, uiResultHeight, GetByteWidth( pSource->ColorMode, uiResultWidth ), pSource->Resolution );
 
             for( uint uiY = uiTop; uiY < uiHeight - uiBottom; uiY++ )
             {
