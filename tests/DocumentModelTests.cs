@@ -4,12 +4,10 @@ namespace IDRSNET.Tests
 {
     public class DocumentModelTests
     {
-        static readonly CIDRSDocTextElementAlternative s_objAlternative = new CIDRSDocTextElementAlternative( "Hel1o", 40 );
-
         /// <summary>
         /// A page with one zone of each kind, every part of the model in it.
         /// </summary>
-        static CIDRSDocPage BuildPage( string strWord, int iColSpan, byte bShapeRed )
+        static CIDRSDocPage BuildPage( string strWord, int iColSpan, byte bShapeRed, string strAlternative = "Hel1o", byte bAlternativeConfidence = 40 )
         {
             CIDRSDocFont objFont = new CIDRSDocFont( 12, 100, "Serif", "Times", 1, 2 );
             CIDRSColor objBlack = new CIDRSColor( 0, 0, 0 );
@@ -19,7 +17,7 @@ namespace IDRSNET.Tests
 
             CIDRSDocTextElementFormat objFormat = new CIDRSDocTextElementFormat( false, true, false, false, false, false, false, false, false,
                 eTextDirection.LeftToRight, objFont, objBlack, objWhite, 28, new[] { new CIDRSRect( 10, 20, 30, 40 ) } );
-            CIDRSDocTextElement objElement = new CIDRSDocTextElement( strWord, 90, new[] { s_objAlternative }, objRect, Language.English, objFormat );
+            CIDRSDocTextElement objElement = new CIDRSDocTextElement( strWord, 90, new[] { new CIDRSDocTextElementAlternative( strAlternative, bAlternativeConfidence ) }, objRect, Language.English, objFormat );
             CIDRSDocWord objWord = new CIDRSDocWord( new[] { objElement }, objRect, new CIDRSDocWordFormat( xTabs ) );
             CIDRSDocLine[] xLines = { new CIDRSDocLine( new[] { objWord }, objRect, 28 ) };
 
@@ -62,6 +60,8 @@ namespace IDRSNET.Tests
             Assert.False( BuildPage( "Hallo", 2, 200 ).Equals( objPage ) );
             Assert.False( BuildPage( "Hello", 3, 200 ).Equals( objPage ) );
             Assert.False( BuildPage( "Hello", 2, 100 ).Equals( objPage ) );
+            Assert.False( BuildPage( "Hello", 2, 200, "He11o" ).Equals( objPage ) );
+            Assert.False( BuildPage( "Hello", 2, 200, "Hel1o", 41 ).Equals( objPage ) );
         }
     }
 }

@@ -1,3 +1,5 @@
+using System.Runtime.InteropServices;
+
 namespace IDRSNET
 {
     /// <summary>
@@ -41,6 +43,38 @@ namespace IDRSNET
                 m_bConfidenceLevel = argAltToAssign.m_bConfidenceLevel;
             }
             return this;
+        }
+
+        /// <summary>
+        /// Comparison Operator
+        /// </summary>
+        /// <param name="argOther">Object to compare</param>
+        /// <returns>Whether the object is equal to the current object or not</returns>
+        [return: MarshalAs(UnmanagedType.U1)]
+        public override bool Equals(object argOther)
+        {
+            if (argOther == null)
+            {
+                return false;
+            }
+            else
+            {
+                if (GetType() != argOther.GetType())
+                {
+                    return false;
+                }
+                else
+                {
+                    var xOther = (CIDRSDocTextElementAlternative)argOther;
+                    if ((m_strText == xOther.m_strText) &&
+                    (m_bConfidenceLevel == xOther.m_bConfidenceLevel))
+                    {
+                        return true;
+                    }
+                }
+            }
+
+            return false;
         }
 
         /// <summary>
