@@ -62,6 +62,15 @@ namespace IDRSNET.Tests
             Assert.False( BuildPage( "Hello", 2, 100 ).Equals( objPage ) );
             Assert.False( BuildPage( "Hello", 2, 200, "He11o" ).Equals( objPage ) );
             Assert.False( BuildPage( "Hello", 2, 200, "Hel1o", 41 ).Equals( objPage ) );
+
+            // paragraphs and lines added through the lists after construction count too
+            CIDRSDocFlowingParagraphFormat objFlowing = BuildPage( "Hello", 2, 200 ).Zones[0].TextZone.ZoneTextFormat.FlowingParagraphs[0];
+            CIDRSDocFlowingParagraphFormat objLongerFlowing = BuildPage( "Hello", 2, 200 ).Zones[0].TextZone.ZoneTextFormat.FlowingParagraphs[0];
+            objLongerFlowing.Paragraphs.Add( objLongerFlowing.Paragraphs[0] );
+            Assert.False( objLongerFlowing.Equals( objFlowing ) );
+            CIDRSDocParagraph objLongerParagraph = BuildPage( "Hello", 2, 200 ).Zones[0].TextZone.ZoneTextFormat.FlowingParagraphs[0].Paragraphs[0];
+            objLongerParagraph.Lines.Add( objLongerParagraph.Lines[0] );
+            Assert.False( objLongerParagraph.Equals( objFlowing.Paragraphs[0] ) );
         }
     }
 }

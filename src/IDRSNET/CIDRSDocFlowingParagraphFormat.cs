@@ -84,7 +84,7 @@ namespace IDRSNET
                 Boolean bEqual = false;
 
 
-                if (this.m_iParagraphCount == other.m_iParagraphCount && this.m_objCoordinates.Equals(other.m_objCoordinates) && this.m_objParagraphStyle.Equals(other.m_objParagraphStyle))
+                if (this.m_xParagraphs.Count == other.m_xParagraphs.Count && this.m_objCoordinates.Equals(other.m_objCoordinates) && this.m_objParagraphStyle.Equals(other.m_objParagraphStyle))
                 {
                     bEqual = true;
                 }
@@ -111,8 +111,8 @@ namespace IDRSNET
         // property Paragraphs
         public IList<CIDRSDocParagraph> Paragraphs { get { return m_xParagraphs; } }
 
-        // property m_iParagraphCount
-        public int ParagraphCount { get { return m_iParagraphCount; } }
+        // property m_xParagraphs.Count
+        public int ParagraphCount { get { return m_xParagraphs.Count; } }
 
         // property Coordinates
         public CIDRSRect Coordinates { get { return m_objCoordinates; } }

@@ -81,7 +81,7 @@ namespace IDRSNET
                 Boolean bEqual = false;
 
 
-                if (this.m_iLineCount == other.m_iLineCount && this.m_objCoordinates.Equals(other.m_objCoordinates) && this.m_objParagraphStyle.Equals(other.m_objParagraphStyle))
+                if (this.m_xLines.Count == other.m_xLines.Count && this.m_objCoordinates.Equals(other.m_objCoordinates) && this.m_objParagraphStyle.Equals(other.m_objParagraphStyle))
                 {
                     bEqual = true;
                 }
@@ -108,8 +108,8 @@ namespace IDRSNET
         // property Lines
         public IList<CIDRSDocLine> Lines { get { return m_xLines; } }
 
-        // property m_iLineCount
-        public int LineCount { get { return m_iLineCount; } }
+        // property m_xLines.Count
+        public int LineCount { get { return m_xLines.Count; } }
 
         // property Coordinates
         public CIDRSRect Coordinates { get { return m_objCoordinates; } }
