@@ -730,7 +730,7 @@ namespace IDRSNET
         }
     }
 }
-namespace b
+namespace CrtImplementationDetails
 {
     [Serializable]
     internal class OpenMPWithMultipleAppdomainsException : Exception
@@ -755,14 +755,14 @@ namespace b
             RuntimeHelpers.PrepareConstrainedRegions();
             try
             {
-                Monitor.Enter((object)ModuleUninitializer.@lock, ref flag);
-                RuntimeHelpers.PrepareDelegate((Delegate)handler);
-                Push((object)handler);
+                Monitor.Enter(ModuleUninitializer.@lock, ref flag);
+                RuntimeHelpers.PrepareDelegate(handler);
+                Push(handler);
             }
             finally
             {
                 if (flag)
-                    Monitor.Exit((object)ModuleUninitializer.@lock);
+                    Monitor.Exit(ModuleUninitializer.@lock);
             }
         }
         
