@@ -60,7 +60,7 @@ internal partial class Module1
 
 	[SecuritySafeCritical]
 	[DebuggerStepThrough]
-	internal static unsafe ct* AllocEmptyHandleCt(ct* t)
+	internal static unsafe BinarizeCallbackHandle* AllocEmptyBinarizeCallbackHandle(BinarizeCallbackHandle* t)
 	{
 		IntPtr val = (IntPtr)GCHandle.Alloc(null);
 		*(long*)t = val.ToInt64();
@@ -69,7 +69,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe void FreeHandleCt(ct* t)
+	internal static unsafe void FreeBinarizeCallbackHandle(BinarizeCallbackHandle* t)
 	{
 		IntPtr val = new IntPtr(*(long*)t);
 		GCHandle gCHandle = (GCHandle)val;
@@ -79,7 +79,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal static unsafe ct* SetBinarizeCallbackHandle(ct* left, IAdvancedBinarizeCallback right)
+	internal static unsafe BinarizeCallbackHandle* SetBinarizeCallbackHandle(BinarizeCallbackHandle* left, IAdvancedBinarizeCallback right)
 	{
 		IntPtr val = new IntPtr(*(long*)left);
 		GCHandle gCHandle = (GCHandle)val;
@@ -88,7 +88,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe IAdvancedBinarizeCallback GetBinarizeCallback(ct* t)
+	internal static unsafe IAdvancedBinarizeCallback GetBinarizeCallback(BinarizeCallbackHandle* t)
 	{
 		IntPtr val = new IntPtr(*(long*)t);
 		GCHandle gCHandle = (GCHandle)val;
@@ -97,7 +97,7 @@ internal partial class Module1
 
 	[SecuritySafeCritical]
 	[DebuggerStepThrough]
-	internal static unsafe dl* AllocEmptyHandleDl(dl* t)
+	internal static unsafe DespeckleCallbackHandle* AllocEmptyDespeckleCallbackHandle(DespeckleCallbackHandle* t)
 	{
 		IntPtr val = (IntPtr)GCHandle.Alloc(null);
 		*(long*)t = val.ToInt64();
@@ -106,7 +106,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal static unsafe void FreeHandleDl(dl* t)
+	internal static unsafe void FreeDespeckleCallbackHandle(DespeckleCallbackHandle* t)
 	{
 		IntPtr val = new IntPtr(*(long*)t);
 		GCHandle gCHandle = (GCHandle)val;
@@ -116,7 +116,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal static unsafe dl* SetDespeckleCallbackHandle(dl* left, IAdvancedDespeckleCallback right)
+	internal static unsafe DespeckleCallbackHandle* SetDespeckleCallbackHandle(DespeckleCallbackHandle* left, IAdvancedDespeckleCallback right)
 	{
 		IntPtr val = new IntPtr(*(long*)left);
 		GCHandle gCHandle = (GCHandle)val;
@@ -125,7 +125,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe IAdvancedDespeckleCallback GetDespeckleCallback(dl* t)
+	internal static unsafe IAdvancedDespeckleCallback GetDespeckleCallback(DespeckleCallbackHandle* t)
 	{
 		IntPtr val = new IntPtr(*(long*)t);
 		GCHandle gCHandle = (GCHandle)val;
@@ -134,7 +134,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe void FreeFontProviderHandle(em* t)
+	internal static unsafe void FreeFontProviderHandle(FontProviderHandle* t)
 	{
 		IntPtr val = new IntPtr(*(long*)t);
 		GCHandle gCHandle = (GCHandle)val;
@@ -144,7 +144,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecuritySafeCritical]
-	internal static unsafe en* AllocEmptyHandleEn(en* t)
+	internal static unsafe ImagePluginHandle* AllocEmptyImagePluginHandle(ImagePluginHandle* t)
 	{
 		IntPtr val = (IntPtr)GCHandle.Alloc(null);
 		*(long*)t = val.ToInt64();
@@ -153,7 +153,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal static unsafe void FreeHandleEn(en* t)
+	internal static unsafe void FreeImagePluginHandle(ImagePluginHandle* t)
 	{
 		IntPtr val = new IntPtr(*(long*)t);
 		GCHandle gCHandle = (GCHandle)val;
@@ -163,7 +163,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe en* SetImagePluginHandle(en* left, CBaseImagePlugin right)
+	internal static unsafe ImagePluginHandle* SetImagePluginHandle(ImagePluginHandle* left, CBaseImagePlugin right)
 	{
 		IntPtr val = new IntPtr(*(long*)left);
 		GCHandle gCHandle = (GCHandle)val;
@@ -173,7 +173,7 @@ internal partial class Module1
 
 	[SecuritySafeCritical]
 	[DebuggerStepThrough]
-	internal static unsafe eo* AllocEmptyHandleEo(eo* t)
+	internal static unsafe PageSetHandle* AllocEmptyPageSetHandle(PageSetHandle* t)
 	{
 		IntPtr val = (IntPtr)GCHandle.Alloc(null);
 		*(long*)t = val.ToInt64();
@@ -182,7 +182,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe void FreeHandleEo(eo* t)
+	internal static unsafe void FreePageSetHandle(PageSetHandle* t)
 	{
 		IntPtr val = new IntPtr(*(long*)t);
 		GCHandle gCHandle = (GCHandle)val;
@@ -192,7 +192,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe eo* SetPageSetHandle(eo* left, IPageSet right)
+	internal static unsafe PageSetHandle* SetPageSetHandle(PageSetHandle* left, IPageSet right)
 	{
 		IntPtr val = new IntPtr(*(long*)left);
 		GCHandle gCHandle = (GCHandle)val;
@@ -202,7 +202,7 @@ internal partial class Module1
 
 	[SecuritySafeCritical]
 	[DebuggerStepThrough]
-	internal static unsafe ep* AllocEmptyHandleEp(ep* t)
+	internal static unsafe OutputPageHandle* AllocEmptyOutputPageHandle(OutputPageHandle* t)
 	{
 		IntPtr val = (IntPtr)GCHandle.Alloc(null);
 		*(long*)t = val.ToInt64();
@@ -211,7 +211,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe void FreeHandleEp(ep* t)
+	internal static unsafe void FreeOutputPageHandle(OutputPageHandle* t)
 	{
 		IntPtr val = new IntPtr(*(long*)t);
 		GCHandle gCHandle = (GCHandle)val;
@@ -221,7 +221,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe ep* SetOutputPageHandle(ep* left, CDocumentOutputPage right)
+	internal static unsafe OutputPageHandle* SetOutputPageHandle(OutputPageHandle* left, CDocumentOutputPage right)
 	{
 		IntPtr val = new IntPtr(*(long*)left);
 		GCHandle gCHandle = (GCHandle)val;
@@ -230,7 +230,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe CDocumentOutputPage GetOutputPageFromEp(ep* t)
+	internal static unsafe CDocumentOutputPage GetOutputPage(OutputPageHandle* t)
 	{
 		IntPtr val = new IntPtr(*(long*)t);
 		GCHandle gCHandle = (GCHandle)val;
@@ -239,7 +239,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecuritySafeCritical]
-	internal static unsafe ho* AllocEmptyHandleHo(ho* t)
+	internal static unsafe StreamHandle* AllocEmptyStreamHandle(StreamHandle* t)
 	{
 		IntPtr val = (IntPtr)GCHandle.Alloc(null);
 		*(long*)t = val.ToInt64();
@@ -248,7 +248,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe void FreeHandleHo(ho* t)
+	internal static unsafe void FreeStreamHandle(StreamHandle* t)
 	{
 		IntPtr val = new IntPtr(*(long*)t);
 		GCHandle gCHandle = (GCHandle)val;
@@ -258,7 +258,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe ho* SetStreamHandle(ho* left, Stream right)
+	internal static unsafe StreamHandle* SetStreamHandle(StreamHandle* left, Stream right)
 	{
 		IntPtr val = new IntPtr(*(long*)left);
 		GCHandle gCHandle = (GCHandle)val;
@@ -266,7 +266,7 @@ internal partial class Module1
 		return left;
 	}
 
-	internal static unsafe ie* SetFastReaderCallbackHandle(ie* left, IFastReaderCallback right)
+	internal static unsafe FastReaderHandle* SetFastReaderCallbackHandle(FastReaderHandle* left, IFastReaderCallback right)
 	{
 		IntPtr val = (IntPtr)GCHandle.Alloc(right);
 		*(long*)left = val.ToInt64();
@@ -275,7 +275,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal static unsafe void FreeFastReaderHandle(ie* t)
+	internal static unsafe void FreeFastReaderHandle(FastReaderHandle* t)
 	{
 		IntPtr val = new IntPtr(*(long*)t);
 		GCHandle gCHandle = (GCHandle)val;
@@ -284,14 +284,14 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe IFastReaderCallback GetFastReaderCallback(ie* t)
+	internal static unsafe IFastReaderCallback GetFastReaderCallback(FastReaderHandle* t)
 	{
 		IntPtr val = new IntPtr(*(long*)t);
 		GCHandle gCHandle = (GCHandle)val;
 		return (IFastReaderCallback)gCHandle.Target;
 	}
 
-	internal static unsafe em* SetFontProviderHandle(em* left, IFontDataProviderCallback right)
+	internal static unsafe FontProviderHandle* SetFontProviderHandle(FontProviderHandle* left, IFontDataProviderCallback right)
 	{
 		IntPtr val = (IntPtr)GCHandle.Alloc(right);
 		*(long*)left = val.ToInt64();
@@ -299,7 +299,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe IFontDataProviderCallback GetFontProviderCallback(em* t)
+	internal static unsafe IFontDataProviderCallback GetFontProviderCallback(FontProviderHandle* t)
 	{
 		IntPtr val = new IntPtr(*(long*)t);
 		GCHandle gCHandle = (GCHandle)val;
@@ -307,7 +307,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe ILineReader GetLineReader(wl* t)
+	internal static unsafe ILineReader GetLineReader(LineReaderHandle* t)
 	{
 		IntPtr val = new IntPtr(*(long*)t);
 		GCHandle gCHandle = (GCHandle)val;
@@ -320,7 +320,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe CBaseImagePlugin GetImagePlugin(en* t)
+	internal static unsafe CBaseImagePlugin GetImagePlugin(ImagePluginHandle* t)
 	{
 		IntPtr val = new IntPtr(*(long*)t);
 		GCHandle gCHandle = (GCHandle)val;
@@ -329,7 +329,7 @@ internal partial class Module1
 
 	[SecuritySafeCritical]
 	[DebuggerStepThrough]
-	internal static unsafe wl* AllocEmptyHandleWl(wl* t)
+	internal static unsafe LineReaderHandle* AllocEmptyLineReaderHandle(LineReaderHandle* t)
 	{
 		IntPtr val = (IntPtr)GCHandle.Alloc(null);
 		*(long*)t = val.ToInt64();
@@ -338,7 +338,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe void FreeHandleWl(wl* t)
+	internal static unsafe void FreeLineReaderHandle(LineReaderHandle* t)
 	{
 		IntPtr val = new IntPtr(*(long*)t);
 		GCHandle gCHandle = (GCHandle)val;
@@ -348,7 +348,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal static unsafe wl* SetLineReaderHandle(wl* left, ILineReader right)
+	internal static unsafe LineReaderHandle* SetLineReaderHandle(LineReaderHandle* left, ILineReader right)
 	{
 		IntPtr val = new IntPtr(*(long*)left);
 		GCHandle gCHandle = (GCHandle)val;
@@ -358,7 +358,7 @@ internal partial class Module1
 
 	[SecuritySafeCritical]
 	[DebuggerStepThrough]
-	internal static unsafe aai* AllocEmptyHandleAai(aai* t)
+	internal static unsafe ResultsParserHandle* AllocEmptyResultsParserHandle(ResultsParserHandle* t)
 	{
 		IntPtr val = (IntPtr)GCHandle.Alloc(null);
 		*(long*)t = val.ToInt64();
@@ -367,7 +367,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe void FreeHandleAai(aai* t)
+	internal static unsafe void FreeResultsParserHandle(ResultsParserHandle* t)
 	{
 		IntPtr val = new IntPtr(*(long*)t);
 		GCHandle gCHandle = (GCHandle)val;
@@ -377,7 +377,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe aai* SetResultsParserHandle(aai* left, IPageResultsParser right)
+	internal static unsafe ResultsParserHandle* SetResultsParserHandle(ResultsParserHandle* left, IPageResultsParser right)
 	{
 		IntPtr val = new IntPtr(*(long*)left);
 		GCHandle gCHandle = (GCHandle)val;
@@ -386,7 +386,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe IPageResultsParser GetResultsParser(aai* t)
+	internal static unsafe IPageResultsParser GetResultsParser(ResultsParserHandle* t)
 	{
 		IntPtr val = new IntPtr(*(long*)t);
 		GCHandle gCHandle = (GCHandle)val;
@@ -394,7 +394,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe IPageSet GetPageSet(eo* t)
+	internal static unsafe IPageSet GetPageSet(PageSetHandle* t)
 	{
 		IntPtr val = new IntPtr(*(long*)t);
 		GCHandle gCHandle = (GCHandle)val;
@@ -402,7 +402,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe CDocumentOutputPage GetDocumentOutputPage(ep* t)
+	internal static unsafe CDocumentOutputPage GetDocumentOutputPage(OutputPageHandle* t)
 	{
 		IntPtr val = new IntPtr(*(long*)t);
 		GCHandle gCHandle = (GCHandle)val;
@@ -410,7 +410,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe CProgress GetProgress(acw* t)
+	internal static unsafe CProgress GetProgress(ProgressHandle* t)
 	{
 		IntPtr val = new IntPtr(*(long*)t);
 		GCHandle gCHandle = (GCHandle)val;
@@ -418,7 +418,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe Stream GetStream(ho* t)
+	internal static unsafe Stream GetStream(StreamHandle* t)
 	{
 		IntPtr val = new IntPtr(*(long*)t);
 		GCHandle gCHandle = (GCHandle)val;
@@ -435,22 +435,21 @@ internal partial class Module1
 		}
 		else
 		{
-			int num = 1;
-			result = num;
+			result = 1;
 		}
-		return (byte)result != 0;
+		return result != 0;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsDllMainProcessAttach()
 	{
-		return (byte)((__native_dllmain_reason == 1u) ? 1 : 0) != 0;
+		return __native_dllmain_reason == 1u;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsDllMainProcessDetach()
 	{
-		return (byte)((__native_dllmain_reason == 0u) ? 1 : 0) != 0;
+		return __native_dllmain_reason == 0u;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -463,10 +462,9 @@ internal partial class Module1
 		}
 		else
 		{
-			int num = 1;
-			result = num;
+			result = 1;
 		}
-		return (byte)result != 0;
+		return result != 0;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -517,14 +515,13 @@ internal partial class Module1
 		int result;
 		if (bse() && !bjn || bsf() && !bjq && (int)__native_startup_state == 0)
 		{
-			int num = 1;
-			result = num;
+			result = 1;
 		}
 		else
 		{
 			result = 0;
 		}
-		return (byte)result != 0;
+		return result != 0;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -571,7 +568,7 @@ internal partial class Module1
 	[SecurityCritical]
 	internal static unsafe void ReportDefaultAppDomainFailure(LanguageSupport* initializer)
 	{
-		SetMessageHandleTarget((ahm*)initializer, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+		SetMessageHandleTarget((MessageHandle*)initializer, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
 		bsi();
 	}
 
@@ -579,7 +576,7 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal static unsafe void RegisterUnloadEventsFailure(LanguageSupport* initializer)
 	{
-		SetMessageHandleTarget((ahm*)initializer, "The C++ module failed to load during registration for the unload events.\n");
+		SetMessageHandleTarget((MessageHandle*)initializer, "The C++ module failed to load during registration for the unload events.\n");
 		RegisterUninitializeHandler(new EventHandler(OnUnloadEvent));
 	}
 
@@ -647,14 +644,14 @@ internal partial class Module1
 	[SecurityCritical]
 	internal static unsafe LanguageSupport* AllocLanguageSupportHandle(LanguageSupport* p0)
 	{
-		AllocMessageHandle((ahm*)p0);
+		AllocMessageHandle((MessageHandle*)p0);
 		return p0;
 	}
 
 	[SecurityCritical]
 	internal static unsafe void FreeLanguageSupportHandle(LanguageSupport* p0)
 	{
-		FreeMessageHandle((ahm*)p0);
+		FreeMessageHandle((MessageHandle*)p0);
 	}
 
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
@@ -666,7 +663,7 @@ internal partial class Module1
 		RuntimeHelpers.PrepareConstrainedRegions();
 		try
 		{
-			SetMessageHandleTarget((ahm*)self, "The C++ module failed to load.\n");
+			SetMessageHandleTarget((MessageHandle*)self, "The C++ module failed to load.\n");
 			RuntimeHelpers.PrepareConstrainedRegions();
 			try
 			{
@@ -684,7 +681,7 @@ internal partial class Module1
 			{
 				ReleaseLoaderRefOnFailure(self, innerException);
 			}
-			ThrowModuleLoadFailure(GetMessageText((ahm*)self), innerException);
+			ThrowModuleLoadFailure(GetMessageText((MessageHandle*)self), innerException);
 		}
 		catch
 		{
@@ -692,13 +689,13 @@ internal partial class Module1
 			{
 				ReleaseLoaderRefOnFailure(self, null);
 			}
-			ThrowModuleLoadFailure(GetMessageText((ahm*)self), null);
+			ThrowModuleLoadFailure(GetMessageText((MessageHandle*)self), null);
 		}
 	}
 
 	[SecuritySafeCritical]
 	[DebuggerStepThrough]
-	internal static unsafe ahm* AllocMessageHandle(ahm* t)
+	internal static unsafe MessageHandle* AllocMessageHandle(MessageHandle* t)
 	{
 		IntPtr val = (IntPtr)GCHandle.Alloc(null);
 		*(long*)t = val.ToInt64();
@@ -707,7 +704,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe void FreeMessageHandle(ahm* t)
+	internal static unsafe void FreeMessageHandle(MessageHandle* t)
 	{
 		IntPtr val = new IntPtr(*(long*)t);
 		GCHandle gCHandle = (GCHandle)val;
@@ -717,7 +714,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe ahm* SetMessageHandleTarget(ahm* left, string right)
+	internal static unsafe MessageHandle* SetMessageHandleTarget(MessageHandle* left, string right)
 	{
 		IntPtr val = new IntPtr(*(long*)left);
 		GCHandle gCHandle = (GCHandle)val;
@@ -726,7 +723,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe string GetMessageText(ahm* t)
+	internal static unsafe string GetMessageText(MessageHandle* t)
 	{
 		IntPtr val = new IntPtr(*(long*)t);
 		GCHandle gCHandle = (GCHandle)val;
@@ -765,10 +762,9 @@ internal partial class Module1
 		}
 		else
 		{
-			int num = 1;
-			result = num;
+			result = 1;
 		}
-		return (byte)result != 0;
+		return result != 0;
 	}
 
 	[SecurityCritical]
@@ -861,9 +857,9 @@ internal partial class Module1
 		if (AcquireAndCheck() == flag)
 		{
 			IntPtr val = Marshal.AllocHGlobal(256);
-			bma = (delegate*<void>*)EncodePointer(val.ToPointer());
-			bmb = bma;
-			blz = 32uL;
+			__onexitbegin_m = (delegate*<void>*)EncodePointer(val.ToPointer());
+			__onexitend_m = __onexitbegin_m;
+			__exit_list_size = 32uL;
 			result = 1;
 		}
 		return result;
