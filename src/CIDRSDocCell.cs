@@ -26,19 +26,19 @@ namespace IDRSNET
             Int32 iRowSpan)
         {
             m_xLines = new List<CIDRSDocLine>();
-            var er = argLines.GetEnumerator();
-            var n = 0;
-            if (er.MoveNext())
+            var lineEnumerator = argLines.GetEnumerator();
+            var lineCount = 0;
+            if (lineEnumerator.MoveNext())
             {
                 do
                 {
-                    ++n;
-                    m_xLines.Add(er.Current);
+                    ++lineCount;
+                    m_xLines.Add(lineEnumerator.Current);
                 }
-                while (er.MoveNext());
+                while (lineEnumerator.MoveNext());
             }
 
-            m_iLineCount = n;
+            m_iLineCount = lineCount;
             m_objCoordinates = new CIDRSRect(argRect.Top, argRect.Left, argRect.Bottom, argRect.Right);
             m_objCellStyle = new CIDRSDocCellStyle(argStyle.HAlign, argStyle.VAlign, argStyle.LeftPadding, argStyle.RightPadding, argStyle.HasTopBorder, argStyle.HasLeftBorder, argStyle.HasBottomBorder, argStyle.HasRightBorder, argStyle.Font, argStyle.BackgroundColor, argStyle.TopBorderColor, argStyle.LeftBorderColor, argStyle.BottomBorderColor, argStyle.RightBorderColor, argStyle.TopBorderWidth, argStyle.LeftBorderWidth, argStyle.BottomBorderWidth, argStyle.RightBorderWidth);
             m_iFirstCol = iFirstCol;
@@ -63,14 +63,14 @@ namespace IDRSNET
             {
                 m_xLines = new List<CIDRSDocLine>();
                 {
-                    var er = argCellToAssign.m_xLines.GetEnumerator();
-                    if (er.MoveNext())
+                    var lineEnumerator = argCellToAssign.m_xLines.GetEnumerator();
+                    if (lineEnumerator.MoveNext())
                     {
                         do
                         {
-                            m_xLines.Add(er.Current);
+                            m_xLines.Add(lineEnumerator.Current);
                         }
-                        while (er.MoveNext());
+                        while (lineEnumerator.MoveNext());
                     }
                 }
 
@@ -96,32 +96,32 @@ namespace IDRSNET
             if ((argOther != null) 
             && (GetType() == argOther.GetType()))
             {
-                CIDRSDocCell cell = (CIDRSDocCell)argOther;
-                Boolean b = (m_iLineCount == cell.m_iLineCount) 
-                && (m_iFirstCol == cell.m_iFirstCol) 
-                && (m_iColSpan == cell.m_iColSpan) 
-                && (m_iFirstRow == cell.m_iFirstRow) 
-                && (m_iRowSpan == cell.m_iRowSpan) 
-                && m_objCellStyle.Equals(cell.m_objCellStyle) 
-                && m_objCoordinates.Equals(cell.m_objCoordinates);
-                var er1 = m_xLines.GetEnumerator();
-                var er2 = cell.m_xLines.GetEnumerator();
-                if (b)
+                CIDRSDocCell otherCell = (CIDRSDocCell)argOther;
+                Boolean isEqual = (m_iLineCount == otherCell.m_iLineCount) 
+                && (m_iFirstCol == otherCell.m_iFirstCol) 
+                && (m_iColSpan == otherCell.m_iColSpan) 
+                && (m_iFirstRow == otherCell.m_iFirstRow) 
+                && (m_iRowSpan == otherCell.m_iRowSpan) 
+                && m_objCellStyle.Equals(otherCell.m_objCellStyle) 
+                && m_objCoordinates.Equals(otherCell.m_objCoordinates);
+                var ownLines = m_xLines.GetEnumerator();
+                var otherLines = otherCell.m_xLines.GetEnumerator();
+                if (isEqual)
                 {
                     do
                     {
-                        if (!er1.MoveNext() || !er2.MoveNext())
+                        if (!ownLines.MoveNext() || !otherLines.MoveNext())
                         {
                             break;
                         }
-                        CIDRSDocLine lhs = er2.Current;
-                        CIDRSDocLine line2 = er1.Current;
-                        b = b && line2.Equals(lhs);
+                        CIDRSDocLine otherLine = otherLines.Current;
+                        CIDRSDocLine ownLine = ownLines.Current;
+                        isEqual = isEqual && ownLine.Equals(otherLine);
                     }
-                    while (b);
+                    while (isEqual);
                 }
 
-                return b;
+                return isEqual;
             }
 
             return false;

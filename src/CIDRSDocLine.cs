@@ -18,19 +18,19 @@ namespace IDRSNET
             int iBaseline)
         {
             m_xWords = new List<CIDRSDocWord>();
-            var er = argWords.GetEnumerator();
-            var n = 0;
-            if (er.MoveNext())
+            var wordEnumerator = argWords.GetEnumerator();
+            var wordCount = 0;
+            if (wordEnumerator.MoveNext())
             {
                 do
                 {
-                    ++n;
-                    m_xWords.Add(er.Current);
+                    ++wordCount;
+                    m_xWords.Add(wordEnumerator.Current);
                 }
-                while (er.MoveNext());
+                while (wordEnumerator.MoveNext());
             }
 
-            m_iWordCount = n;
+            m_iWordCount = wordCount;
             m_objCoordinates = new CIDRSRect(argRect.Top, argRect.Left, argRect.Bottom, argRect.Right);
             m_iBaseline = iBaseline;
         }
@@ -55,14 +55,14 @@ namespace IDRSNET
                 m_iWordCount = argLineToAssign.m_iWordCount;
                 m_xWords = new List<CIDRSDocWord>();
                 {
-                    var er = argLineToAssign.m_xWords.GetEnumerator();
-                    if (er.MoveNext())
+                    var wordEnumerator = argLineToAssign.m_xWords.GetEnumerator();
+                    if (wordEnumerator.MoveNext())
                     {
                         do
                         {
-                            m_xWords.Add(er.Current);
+                            m_xWords.Add(wordEnumerator.Current);
                         }
-                        while (er.MoveNext());
+                        while (wordEnumerator.MoveNext());
                     }
                 }
 
@@ -82,28 +82,28 @@ namespace IDRSNET
             if ((argOther != null) 
             && (GetType() == argOther.GetType()))
             {
-                CIDRSDocLine docline = (CIDRSDocLine)argOther;
-                Boolean b = (m_iWordCount == docline.m_iWordCount) 
-                    && (m_iBaseline == docline.m_iBaseline) 
-                    && m_objCoordinates.Equals(docline.m_objCoordinates);
-                var er1 = m_xWords.GetEnumerator();
-                var er2 = docline.m_xWords.GetEnumerator();
-                if (b)
+                CIDRSDocLine otherLine = (CIDRSDocLine)argOther;
+                Boolean isEqual = (m_iWordCount == otherLine.m_iWordCount) 
+                    && (m_iBaseline == otherLine.m_iBaseline) 
+                    && m_objCoordinates.Equals(otherLine.m_objCoordinates);
+                var ownWords = m_xWords.GetEnumerator();
+                var otherWords = otherLine.m_xWords.GetEnumerator();
+                if (isEqual)
                 {
                     do
                     {
-                        if (!er1.MoveNext() || !er2.MoveNext())
+                        if (!ownWords.MoveNext() || !otherWords.MoveNext())
                         {
                             break;
                         }
-                        CIDRSDocWord word2 = er2.Current;
-                        CIDRSDocWord word1 = er1.Current;
-                        b = b && word1.Equals(word2);
+                        CIDRSDocWord otherWord = otherWords.Current;
+                        CIDRSDocWord ownWord = ownWords.Current;
+                        isEqual = isEqual && ownWord.Equals(otherWord);
                     }
-                    while (b);
+                    while (isEqual);
                 }
 
-                return b;
+                return isEqual;
             }
 
             return false;

@@ -47,19 +47,19 @@ namespace IDRSNET
             m_objBackground = new CIDRSColor(argBackground.Red, argBackground.Green, argBackground.Blue);
             m_iFirstLineIndent = iFirstLineIndent;
             m_xParagraphTabulations = new List<CIDRSDocParagraphTabulation>();
-            var er = argParaTabs.GetEnumerator();
-            var n = 0;
-            if (er.MoveNext())
+            var tabulationEnumerator = argParaTabs.GetEnumerator();
+            var tabulationCount = 0;
+            if (tabulationEnumerator.MoveNext())
             {
                 do
                 {
-                    ++n;
-                    m_xParagraphTabulations.Add(er.Current);
+                    ++tabulationCount;
+                    m_xParagraphTabulations.Add(tabulationEnumerator.Current);
                 }
-                while (er.MoveNext());
+                while (tabulationEnumerator.MoveNext());
             }
 
-            m_iParagraphTabulationCount = n;
+            m_iParagraphTabulationCount = tabulationCount;
         }
 
 
@@ -94,14 +94,14 @@ namespace IDRSNET
                 m_iParagraphTabulationCount = argStyleToAssign.m_iParagraphTabulationCount;
                 m_xParagraphTabulations = new List<CIDRSDocParagraphTabulation>();
                 {
-                    var er = argStyleToAssign.m_xParagraphTabulations.GetEnumerator();
-                    if (er.MoveNext())
+                    var tabulationEnumerator = argStyleToAssign.m_xParagraphTabulations.GetEnumerator();
+                    if (tabulationEnumerator.MoveNext())
                     {
                         do
                         {
-                            m_xParagraphTabulations.Add(er.Current);
+                            m_xParagraphTabulations.Add(tabulationEnumerator.Current);
                         }
-                        while (er.MoveNext());
+                        while (tabulationEnumerator.MoveNext());
                     }
                 }
             }
@@ -117,37 +117,37 @@ namespace IDRSNET
             if ((argOther != null) 
             && (GetType() == argOther.GetType()))
             {
-                CIDRSDocParagraphStyle style = (CIDRSDocParagraphStyle)argOther;
-                Boolean b = (m_bAlign == style.m_bAlign) 
-                && (m_iTopMargin == style.m_iTopMargin) 
-                && (m_iLeftMargin == style.m_iLeftMargin) 
-                && (m_iRightMargin == style.m_iRightMargin) 
-                && (m_iBottomMargin == style.m_iBottomMargin) 
-                && (m_iLineHeight == style.m_iLineHeight) 
-                && m_objFont.Equals(style.m_objFont) 
-                && m_objFontDropCap.Equals(style.m_objFontDropCap) 
-                && m_objForeground.Equals(style.m_objForeground) 
-                && m_objBackground.Equals(style.m_objBackground) 
-                && (m_iFirstLineIndent == style.m_iFirstLineIndent) 
-                && (m_iParagraphTabulationCount == style.m_iParagraphTabulationCount);
-                var er1 = m_xParagraphTabulations.GetEnumerator();
-                var er2 = style.m_xParagraphTabulations.GetEnumerator();
-                if (b)
+                CIDRSDocParagraphStyle otherStyle = (CIDRSDocParagraphStyle)argOther;
+                Boolean isEqual = (m_bAlign == otherStyle.m_bAlign) 
+                && (m_iTopMargin == otherStyle.m_iTopMargin) 
+                && (m_iLeftMargin == otherStyle.m_iLeftMargin) 
+                && (m_iRightMargin == otherStyle.m_iRightMargin) 
+                && (m_iBottomMargin == otherStyle.m_iBottomMargin) 
+                && (m_iLineHeight == otherStyle.m_iLineHeight) 
+                && m_objFont.Equals(otherStyle.m_objFont) 
+                && m_objFontDropCap.Equals(otherStyle.m_objFontDropCap) 
+                && m_objForeground.Equals(otherStyle.m_objForeground) 
+                && m_objBackground.Equals(otherStyle.m_objBackground) 
+                && (m_iFirstLineIndent == otherStyle.m_iFirstLineIndent) 
+                && (m_iParagraphTabulationCount == otherStyle.m_iParagraphTabulationCount);
+                var ownTabulations = m_xParagraphTabulations.GetEnumerator();
+                var otherTabulations = otherStyle.m_xParagraphTabulations.GetEnumerator();
+                if (isEqual)
                 {
                     do
                     {
-                        if (!er1.MoveNext() || !er2.MoveNext())
+                        if (!ownTabulations.MoveNext() || !otherTabulations.MoveNext())
                         {
                             break;
                         }
-                        CIDRSDocParagraphTabulation lhs = er2.Current;
-                        CIDRSDocParagraphTabulation tabulation2 = er1.Current;
-                        b = b && tabulation2.Equals(lhs);
+                        CIDRSDocParagraphTabulation otherTabulation = otherTabulations.Current;
+                        CIDRSDocParagraphTabulation ownTabulation = ownTabulations.Current;
+                        isEqual = isEqual && ownTabulation.Equals(otherTabulation);
                     }
-                    while (b);
+                    while (isEqual);
                 }
 
-                return b;
+                return isEqual;
             }
 
             return false;

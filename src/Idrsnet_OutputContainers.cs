@@ -165,9 +165,8 @@ namespace IDRSNET
         {
             this.m_iSize = 0;
             this.m_iStretch = 0;
-            String family = "";
-            this.m_strFamilyName = family;
-            this.m_strFontName = family;
+            this.m_strFamilyName = "";
+            this.m_strFontName = "";
             this.m_iAttributes = 0;
             this.m_bFamilyType = 0;
         }

@@ -84,7 +84,7 @@ namespace IDRSNET
         int m_iWidth;
         CIDRSPoint m_objCenter;
         GeometricalShapeType m_gstGeometricalShapeType;
-        CIDRSColor m_objShape;
+        CIDRSColor m_objShapeColor;
 
 
         public CIDRSDocGeometricalShape( CIDRSRect argRect, double dSkewAngle, int iHeight, int iWidth, CIDRSPoint argPoint, GeometricalShapeType gstGeometricalShapeType, CIDRSColor argColor)
@@ -96,7 +96,7 @@ namespace IDRSNET
             m_iWidth = iWidth;
             m_objCenter = new CIDRSPoint( argPoint.X, argPoint.Y);
             m_gstGeometricalShapeType = gstGeometricalShapeType;
-            m_objShape = new CIDRSColor( argColor.Red, argColor.Green, argColor.Blue);
+            m_objShapeColor = new CIDRSColor( argColor.Red, argColor.Green, argColor.Blue);
         }
 
         public CIDRSDocGeometricalShape()
@@ -117,8 +117,8 @@ namespace IDRSNET
 				var xpoint = argGeoShapeToAssign.m_objCenter;
 				m_objCenter = new CIDRSPoint(xpoint.X ,xpoint.Y);
 				m_gstGeometricalShapeType = argGeoShapeToAssign.m_gstGeometricalShapeType;
-				var xcolor  = argGeoShapeToAssign.m_objShape;
-				m_objShape = new CIDRSColor(xcolor.Red,xcolor.Green,xcolor.Blue);
+				var xcolor  = argGeoShapeToAssign.m_objShapeColor;
+				m_objShapeColor = new CIDRSColor(xcolor.Red,xcolor.Green,xcolor.Blue);
 		     }
 			// on renvoie une référence à l'objet courant
             return this;
@@ -131,7 +131,7 @@ namespace IDRSNET
             if(!Object.Equals(null, argOther) && this.GetType().Equals(argOther.GetType()) )
             {
                 CIDRSDocGeometricalShape other = ( CIDRSDocGeometricalShape)argOther;
-                return this.m_dSkewAngle == other.m_dSkewAngle && this.m_iHeight == other.m_iHeight && this.m_iWidth == other.m_iWidth && this.m_gstGeometricalShapeType == other.m_gstGeometricalShapeType && this.m_objCoordinates.Equals(other.m_objCoordinates)&& this.m_objCenter.Equals(other.m_objCenter)&& this.m_objShape.Equals(other.m_objShape);
+                return this.m_dSkewAngle == other.m_dSkewAngle && this.m_iHeight == other.m_iHeight && this.m_iWidth == other.m_iWidth && this.m_gstGeometricalShapeType == other.m_gstGeometricalShapeType && this.m_objCoordinates.Equals(other.m_objCoordinates)&& this.m_objCenter.Equals(other.m_objCenter)&& this.m_objShapeColor.Equals(other.m_objShapeColor);
 		    }
 		    return false; 
 		}
@@ -188,7 +188,7 @@ namespace IDRSNET
 		{
 			get  //accesseur en lecture
             { 
-				return m_objShape;
+				return m_objShapeColor;
 			}
 		}
 
@@ -200,7 +200,7 @@ namespace IDRSNET
 			m_iWidth = 0;
 			m_objCenter = new CIDRSPoint();
 			m_gstGeometricalShapeType = GeometricalShapeType.Unknown;
-			m_objShape = new CIDRSColor();
+			m_objShapeColor = new CIDRSColor();
 		}
     }
 }

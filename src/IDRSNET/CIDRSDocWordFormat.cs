@@ -107,8 +107,6 @@ namespace IDRSNET
                     }
                 }
             }
-            
-            return false;
         }
 
         /// <summary>

@@ -84,14 +84,14 @@ namespace IDRSNET
                 CIDRSRect sourceRect = argZoneToAssign.m_objCoordinates;
                 m_objCoordinates = new CIDRSRect(sourceRect.Top, sourceRect.Left, sourceRect.Bottom, sourceRect.Right);
                 IEnumerator<CIDRSPoint> pointEnumerator;
-                CIDRSDocZoneText lCIDRSDocZoneText;
-                CIDRSDocZoneTable pCIDRSDocZoneTable;
+                CIDRSDocZoneText sourceTextZone;
+                CIDRSDocZoneTable sourceTableZone;
                 var sourceBarcodeZone = argZoneToAssign.m_objBarcodeZone;
                 m_objBarcodeZone = new CIDRSDocZoneBarcode(sourceBarcodeZone.BarcodeDataVector);
-                pCIDRSDocZoneTable = argZoneToAssign.m_objTableZone;
-                m_objTableZone = new CIDRSDocZoneTable(pCIDRSDocZoneTable.Cells);
-                lCIDRSDocZoneText = argZoneToAssign.m_objTextZone;
-                m_objTextZone = new CIDRSDocZoneText(lCIDRSDocZoneText.Lines, lCIDRSDocZoneText.ZoneTextFormat);
+                sourceTableZone = argZoneToAssign.m_objTableZone;
+                m_objTableZone = new CIDRSDocZoneTable(sourceTableZone.Cells);
+                sourceTextZone = argZoneToAssign.m_objTextZone;
+                m_objTextZone = new CIDRSDocZoneText(sourceTextZone.Lines, sourceTextZone.ZoneTextFormat);
                 m_xPoints = new List<CIDRSPoint>();
                 pointEnumerator = argZoneToAssign.m_xPoints.GetEnumerator();
                 while (pointEnumerator.MoveNext())
