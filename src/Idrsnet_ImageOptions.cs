@@ -174,8 +174,7 @@ namespace IDRSNET
             }
             set
             {
-                bool is_file_appended = true;
-                SetIsFileAppended(value == is_file_appended ? 1 : 0);
+                SetIsFileAppended(value ? 1 : 0);
                 GC.KeepAlive(this);
             }
         }

@@ -387,8 +387,8 @@ namespace IDRSNET
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                var num = ((IDRS.CImageOptionsPdf*)m_objImageOptions)->GetAppendToFile();
-                return num == 1;
+                var iAppendToFile = ((IDRS.CImageOptionsPdf*)m_objImageOptions)->GetAppendToFile();
+                return iAppendToFile == 1;
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set => ((IDRS.CImageOptionsPdf*)m_objImageOptions)->SetAppendToFile((value == true) ? 1 : 0);
@@ -658,9 +658,9 @@ namespace IDRSNET
             {
                 var array = new byte[xPixels.Length];
                 m_bPixels = array;
-                for (var num = 0; num < xPixels.Length; num++)
+                for (var iIndex = 0; iIndex < xPixels.Length; iIndex++)
                 {
-                    array[num] = xPixels[num];
+                    array[iIndex] = xPixels[iIndex];
                 }
                 m_ui32LineCount = ui32LineCount;
                 m_ui32ByteWidth = ui32ByteWidth;
@@ -679,7 +679,7 @@ namespace IDRSNET
             {
                 throw new CIDRSException("c:\\projets\\idrsv15\\sources\\idrsnet\\CStdLineReader.h", 81, ErrorCode.Failure);
             }
-            uint num;
+            uint ui32Byte;
             var array = new byte[(int)ui32Bytes];
             var ui32ByteWidth = m_ui32ByteWidth;
             if (ui32Bytes <= ui32ByteWidth)
@@ -689,9 +689,9 @@ namespace IDRSNET
             else
             {
                 Array.Copy(m_bPixels, (int)(ui32ByteWidth * ui32Line), array, 0, (int)ui32ByteWidth);
-                for (num = m_ui32ByteWidth; num < ui32Bytes; num += 1U)
+                for (ui32Byte = m_ui32ByteWidth; ui32Byte < ui32Bytes; ui32Byte += 1U)
                 {
-                    array[(int)num] = 0;
+                    array[(int)ui32Byte] = 0;
                 }
             }
             return array;

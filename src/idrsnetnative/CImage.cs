@@ -12,8 +12,8 @@ namespace IDRSNET
         /// <summary>Initializes the <see cref="CImage" /> class. </summary>
         static CImage()
         {
-            MaxImageHeight = 32768;
-            MaxImageWidth = 32768;
+            MaxImageHeight = CImageLimits.ImageMaxHeight;
+            MaxImageWidth = CImageLimits.ImageMaxWidth;
         }
 
         /// <summary>
@@ -211,9 +211,9 @@ namespace IDRSNET
 
                     for( uint uiIndex = 0; uiIndex < uiHeight; uiIndex++ )
                     {
-                        IntPtr tip2 = new IntPtr( ip.ToInt64() + ( uiIndex * (uint)iStride ) );
+                        IntPtr ipLine = new IntPtr( ip.ToInt64() + ( uiIndex * (uint)iStride ) );
 
-                        Marshal.Copy( tip2, pbValues, (int)( uiIndex * uiScanLineSrc ), (int)uiScanLineSrc );
+                        Marshal.Copy( ipLine, pbValues, (int)( uiIndex * uiScanLineSrc ), (int)uiScanLineSrc );
                     }
                 }
                 else
@@ -230,10 +230,10 @@ namespace IDRSNET
                     for( uint uiIndex = 0; uiIndex < uiHeight; uiIndex++ )
                     {
                         uint uiOffset = ( uiIndex * uiSourceStride );
-                        IntPtr tip2 = new IntPtr( ip.ToInt64() + uiOffset );
+                        IntPtr ipLine = new IntPtr( ip.ToInt64() + uiOffset );
 
                         // Copy scan lines from bitmap to a the byte array. 
-                        Marshal.Copy( tip2, pbValues, (int)uiOffset, (int)uiScanLineDest );
+                        Marshal.Copy( ipLine, pbValues, (int)uiOffset, (int)uiScanLineDest );
                     }
                 }
 

@@ -15,9 +15,9 @@ namespace IDRSNET
         {
             get
             {
-                FileFormat plidEnum = (FileFormat)Module1.CImagePluginCapability_get_Format( m_pImagePluginCapability );
+                FileFormat ffFormat = (FileFormat)Module1.CImagePluginCapability_get_Format( m_pImagePluginCapability );
                 GC.KeepAlive( this );
-                return plidEnum;
+                return ffFormat;
             }
 
             set
