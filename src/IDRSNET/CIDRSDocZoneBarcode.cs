@@ -76,13 +76,13 @@ namespace IDRSNET
             // on compare le type de zone courante (code-barres) avec celui de l'objet envoyé.
             if(!Object.Equals(null, argOther) && this.GetType().Equals(argOther.GetType()) )
             {
-            	CIDRSDocZoneBarcode gOther = (CIDRSDocZoneBarcode)argOther;
-            	if (this.m_iBarcodeDataCount != gOther.m_iBarcodeDataCount)
+            	CIDRSDocZoneBarcode other = (CIDRSDocZoneBarcode)argOther;
+            	if (this.m_iBarcodeDataCount != other.m_iBarcodeDataCount)
             	{
             		return false;
             	}
             	var enumerator1  = this.m_xBarcodeData.GetEnumerator();
-            	var enumerator2 = gOther.m_xBarcodeData.GetEnumerator();
+            	var enumerator2 = other.m_xBarcodeData.GetEnumerator();
             	Boolean bEqual = true;
             	while(enumerator1.MoveNext() && enumerator2.MoveNext())
             	{

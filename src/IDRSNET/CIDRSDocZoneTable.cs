@@ -68,10 +68,10 @@ namespace IDRSNET
             // on compare le type de zone courante (table) avec celui de l'objet envoyé.
             if(!Object.Equals(null, argOther) && this.GetType().Equals(argOther.GetType()) )
             {
-                CIDRSDocZoneTable gOther = (CIDRSDocZoneTable)argOther;
-                Boolean bEqual = this.m_iCellCount== gOther.m_iCellCount? true: false;
+                CIDRSDocZoneTable other = (CIDRSDocZoneTable)argOther;
+                Boolean bEqual = this.m_iCellCount== other.m_iCellCount? true: false;
 		       	var thisEnum = this.m_xCells.GetEnumerator();
-		       	var otherEnum = gOther.m_xCells.GetEnumerator();
+		       	var otherEnum = other.m_xCells.GetEnumerator();
 		       	if(bEqual)
 		       	{
 		       		while(thisEnum.MoveNext()&& otherEnum.MoveNext())

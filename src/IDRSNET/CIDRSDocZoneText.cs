@@ -78,13 +78,13 @@ namespace IDRSNET
             // on compare le type de zone courante (texte) avec celui de l'objet envoyé.
             if(!Object.Equals(null, argOther) && this.GetType().Equals(argOther.GetType()) )
             {
-                CIDRSDocZoneText gOther = (CIDRSDocZoneText)argOther;
+                CIDRSDocZoneText other = (CIDRSDocZoneText)argOther;
                 // on compare les zones textes grâce à l'opérateur ==.
-                Boolean bEqual = this.m_iLineCount== gOther.m_iLineCount && this.m_objFormat.Equals(gOther.m_objFormat) ? true: false;
+                Boolean bEqual = this.m_iLineCount== other.m_iLineCount && this.m_objFormat.Equals(other.m_objFormat) ? true: false;
                 if(bEqual)
                 {
                 	var thisEnum = this.m_xLines.GetEnumerator();
-                	var otherEnum = gOther.m_xLines.GetEnumerator();
+                	var otherEnum = other.m_xLines.GetEnumerator();
                 	while(thisEnum.MoveNext() && otherEnum.MoveNext())
                 	{
                 		var line1 = thisEnum.Current;

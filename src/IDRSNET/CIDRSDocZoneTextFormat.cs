@@ -78,10 +78,10 @@ namespace IDRSNET
             // on compare le type de l'objet courant avec celui de l'objet envoyé.
             if(!Object.Equals(null, argOther) && this.GetType().Equals(argOther.GetType()) )
             {
-                CIDRSDocZoneTextFormat gOther = (CIDRSDocZoneTextFormat)argOther;
-                Boolean bEqual = this.m_iFlowingParagraphCount== gOther.m_iFlowingParagraphCount && this.m_tdTextDirection == gOther.m_tdTextDirection? true: false;
+                CIDRSDocZoneTextFormat other = (CIDRSDocZoneTextFormat)argOther;
+                Boolean bEqual = this.m_iFlowingParagraphCount== other.m_iFlowingParagraphCount && this.m_tdTextDirection == other.m_tdTextDirection? true: false;
             	var thisEnum = this.m_xFlowingParagraphs.GetEnumerator();
-            	var otherEnum = gOther.m_xFlowingParagraphs.GetEnumerator();
+            	var otherEnum = other.m_xFlowingParagraphs.GetEnumerator();
             	if(bEqual)
             	{
             		while(thisEnum.MoveNext() && otherEnum.MoveNext())
