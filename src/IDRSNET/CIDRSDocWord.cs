@@ -98,7 +98,7 @@ namespace IDRSNET
                 else
                 {
                     var xOther = (CIDRSDocWord)argOther;
-                    if ((m_iTextElementCount == xOther.m_iTextElementCount) &&
+                    if ((m_xTextElements.Count == xOther.m_xTextElements.Count) &&
                         (m_objCoordinates.Equals(xOther.m_objCoordinates)) &&
                         (m_objFormat.Equals(xOther.m_objFormat)))
                     {
@@ -128,7 +128,7 @@ namespace IDRSNET
         {
             get
             {
-                return m_iTextElementCount;
+                return m_xTextElements.Count;
             }
         }
         /// <summary>

@@ -77,7 +77,7 @@ namespace IDRSNET
             if(!Object.Equals(null, argOther) && this.GetType().Equals(argOther.GetType()) )
             {
             	CIDRSDocZoneBarcode other = (CIDRSDocZoneBarcode)argOther;
-            	if (this.m_iBarcodeDataCount != other.m_iBarcodeDataCount)
+            	if (this.m_xBarcodeData.Count != other.m_xBarcodeData.Count)
             	{
             		return false;
             	}
@@ -106,7 +106,7 @@ namespace IDRSNET
 		{
 			get  //accesseur en lecture
             { 
-				return m_iBarcodeDataCount;
+				return m_xBarcodeData.Count;
 			}
 		}
         public IList<CIDRSDocBarcodeData> BarcodeDataVector 
