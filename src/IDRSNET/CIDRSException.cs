@@ -63,6 +63,10 @@ namespace IDRSNET
 				{
 					m_pobjIDRSExceptionInner = new global::IDRSNET.CIDRSException(iDRSExceptionInner);
 				}
+				else
+				{
+					m_pobjIDRSExceptionInner = null;
+				}
 			}
 			return this;
 		}
