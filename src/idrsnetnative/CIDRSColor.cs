@@ -49,6 +49,11 @@ namespace IDRSNET
             return false;
         }
 
+        public override int GetHashCode()
+        {
+            return ( m_bRed << 16 ) | ( m_bGreen << 8 ) | m_bBlue;
+        }
+
         public byte Blue
         {
             get
