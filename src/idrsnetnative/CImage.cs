@@ -237,6 +237,18 @@ namespace IDRSNET
                     }
                 }
 
+                if( argBitmap.PixelFormat == PixelFormat.Format8bppIndexed )
+                {
+                    Color[] xcPalette = argBitmap.Palette.Entries;
+
+                    for( int i = 0; i < pbValues.Length; i++ )
+                    {
+                        Color cEntry = xcPalette[pbValues[i]];
+
+                        pbValues[i] = (byte)( ( cEntry.R + cEntry.G + cEntry.B ) / 3 );
+                    }
+                }
+
                 AdjustPixels( ref pbValues, argBitmap.PixelFormat );
 
                 return pbValues;
