@@ -99,6 +99,7 @@ namespace IDRSNET
                     IntPtr buffer_ptr = Marshal.StringToHGlobalUni(value);
                     char* buffer = (char*)buffer_ptr.ToPointer();
                     _SetUserLexicon(buffer);
+                    Marshal.FreeHGlobal(buffer_ptr);
                 }
                 GC.KeepAlive(this);
             }
